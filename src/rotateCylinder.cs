@@ -11,7 +11,7 @@ public class rotateCylinder : MonoBehaviour
     private IEnumerator Rotate()
     {
         // Stops when the active scene changes from "Start Menu".
-        while (SceneManager.GetActiveScene().name == ("Start Menu"))
+        while (SceneManager.GetActiveScene().name == "Start Menu")
         {
             Debug.Log(Time.deltaTime);
             yield return new WaitForEndOfFrame();

@@ -8,7 +8,7 @@ public class rotateShip : MonoBehaviour
     private IEnumerator rotateObject()
     {
         // The loop ends for good once the active scene is not "Map"; it does not restart.
-        while (SceneManager.GetActiveScene().name == ("Map"))
+        while (SceneManager.GetActiveScene().name == "Map")
         {
             yield return new WaitForEndOfFrame();
             // One degree per second about z.
