@@ -8,7 +8,7 @@ namespace Menu
         /// <summary>
         /// Static, so the state lasts across scene loads; Start resets it.
         /// </summary>
-        public static bool isPaused = new bool();
+        public static bool isPaused;
 
         private void Pause()
         {
